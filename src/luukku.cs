@@ -31,17 +31,16 @@ public class luukku : MonoBehaviour {
 						
 						masterScript.avattuLuukku++;
 						
-						// The last picture is kept when the final door opens.
-						if(masterScript.avattuLuukku < 24){
-							Destroy(masterScript.currentKuva);
-						}
-						
 						// Saved before the next door and picture are created so progress survives
 						// a restart.
 						PlayerPrefs.SetInt("avattu",masterScript.avattuLuukku);
 						PlayerPrefs.Save();
-						masterScript.currentKuva=(GameObject) Instantiate(masterScript.kuvat[masterScript.avattuLuukku]);
-						masterScript.currentLuukku=(GameObject) Instantiate(masterScript.luukut[masterScript.avattuLuukku]);
+						// The last picture is kept when the final door opens.
+						if(masterScript.avattuLuukku < 25){
+							Destroy(masterScript.currentKuva);
+							masterScript.currentKuva=(GameObject) Instantiate(masterScript.kuvat[masterScript.avattuLuukku]);
+							masterScript.currentLuukku=(GameObject) Instantiate(masterScript.luukut[masterScript.avattuLuukku]);
+						}
 						
 						Destroy(gameObject);
 					}

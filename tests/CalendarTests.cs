@@ -50,6 +50,15 @@ public class CalendarTests {
 	}
 
 	[Fact]
+	public void TheLastTwoDoorsLeaveWhatStartWouldShow() {
+		Start(23);
+		Frame(Tap(540, 960));
+		AssertOpened(Allows(24) ? 24 : 23);
+		Frame(Tap(540, 960));
+		AssertOpened(Allows(25) ? 25 : Allows(24) ? 24 : 23);
+	}
+
+	[Fact]
 	public void PinchingZoomsBetween2And962() {
 		Start(0);
 		var camera = Camera.main;
