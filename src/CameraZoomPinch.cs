@@ -24,11 +24,11 @@ public class CameraZoomPinch : MonoBehaviour {
 		kuva=GameObject.FindGameObjectWithTag("Kuva").GetComponent<SpriteRenderer>();
 		
 		// bounds in world coords (where origin is center of orthographic camera)
-		leftBound = (float) (horizExtent) - kuva.sprite.bounds.size.x/2;
-		rightBound = (float) (kuva.sprite.bounds.size.x/2) - horizExtent;
+		leftBound = horizExtent - kuva.sprite.bounds.size.x/2;
+		rightBound = kuva.sprite.bounds.size.x/2 - horizExtent;
 		
-		bottomBound = (float) (vertExtent) - kuva.sprite.bounds.size.y/2;
-		topBound = (float) (kuva.sprite.bounds.size.y/2) - vertExtent;
+		bottomBound = vertExtent - kuva.sprite.bounds.size.y/2;
+		topBound = kuva.sprite.bounds.size.y/2 - vertExtent;
 		
 		// If there are two touches on the device...
 		if (Input.touchCount == 2)
