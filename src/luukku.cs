@@ -22,8 +22,8 @@ public class luukku : MonoBehaviour {
 			
 			if(collider2D.OverlapPoint(hitPos) && t.phase == TouchPhase.Ended){
 				
-				DateTime month = DateTime.Today;
-				if(month.Month >= 12){
+				DateTime today = DateTime.Today;
+				if(today.Month >= 12){
 				
 					// A door opens only on or after its date and only if every earlier door is
 					// open.
